@@ -1,0 +1,379 @@
+using UnityEngine;
+
+/// <summary>
+/// Drives one opponent car. Every public static field here is shared by all BotAI6 instances, so
+/// the last Start or Update to run sets the value that other scripts read.
+/// </summary>
+public class BotAI6 : MonoBehaviour {
+	//Skrypt sterujący pojazdem.
+	public static float wheelAng;
+	public static float torque;
+	private float Torque;
+	public static float steer;
+	public static float accel;
+	private float distanceL, distanceR, distanceBL, distanceBR;
+	private bool hitL, hitR, hitBL, hitBR;
+	private float MaxSpeed, maxSpeed;
+	public GameObject lazerR, lazerL, lazerBL, lazerBR, lazerLB, lazerRB, lazerML, lazerMR, lazerSL, lazerSR;
+	public static Collider ignored;
+	public GameObject cube;
+	private bool reverse;
+	private int direct;
+	private bool outL, outR, outWay;
+	private int cont;
+	public static int round;
+	public static bool finish;
+	public static float speedVectorX, speedVectorZ;
+	private float speed;
+	public LayerMask car, fence;
+
+	//Bazowe wartości dla poziomu 1
+	private float basicTorque = 35f;
+	private float basicMaxSpeed = 104f;
+
+	/// <summary>
+	/// Runs once. Level n scales the level-1 base by kTorque and kMaxSpeed to the power n-1.
+	/// </summary>
+	void Start () {
+		// The car tagged "1" starts the countdown flag that gates acceleration. Its own torque and
+		// top speed are kept only when the level is outside 1 to 10, because any matching level
+		// block overwrites them.
+		if(transform.tag=="1")
+		{
+			Countdown.start=true;
+			//bazowe wartości BotAI6
+			Torque=45f;
+			MaxSpeed=102f;
+		}
+		
+		if(LvlMenu.lvl == 1)
+		{
+			Torque = basicTorque;
+			MaxSpeed = basicMaxSpeed;
+		}
+		if(LvlMenu.lvl == 2)
+		{
+			Torque = basicTorque*BotAI.kTorque;
+			MaxSpeed = basicMaxSpeed*BotAI.kMaxSpeed;
+		}
+		// Level 3 gives a torque of 35 * kTorque * kTorque and a top speed of 104 * kMaxSpeed *
+		// kMaxSpeed.
+		if(LvlMenu.lvl == 3)
+		{
+			Torque = basicTorque*BotAI.kTorque*BotAI.kTorque;
+			MaxSpeed = basicMaxSpeed*BotAI.kMaxSpeed*BotAI.kMaxSpeed;
+		}
+		if(LvlMenu.lvl == 4)
+		{
+			Torque = basicTorque*BotAI.kTorque*BotAI.kTorque*BotAI.kTorque;
+			MaxSpeed = basicMaxSpeed*BotAI.kMaxSpeed*BotAI.kMaxSpeed*BotAI.kMaxSpeed;
+		}
+		if(LvlMenu.lvl == 5)
+		{
+			Torque = basicTorque*BotAI.kTorque*BotAI.kTorque*BotAI.kTorque*BotAI.kTorque;
+			MaxSpeed = basicMaxSpeed*BotAI.kMaxSpeed*BotAI.kMaxSpeed*BotAI.kMaxSpeed*BotAI.kMaxSpeed;
+		}
+		if(LvlMenu.lvl == 6)
+		{
+			Torque = basicTorque*BotAI.kTorque*BotAI.kTorque*BotAI.kTorque*BotAI.kTorque*BotAI.kTorque;
+			MaxSpeed = basicMaxSpeed*BotAI.kMaxSpeed*BotAI.kMaxSpeed*BotAI.kMaxSpeed*BotAI.kMaxSpeed*BotAI.kMaxSpeed;
+		}
+		if(LvlMenu.lvl == 7)
+		{
+			Torque = basicTorque*BotAI.kTorque*BotAI.kTorque*BotAI.kTorque*BotAI.kTorque*BotAI.kTorque*BotAI.kTorque;
+			MaxSpeed = basicMaxSpeed*BotAI.kMaxSpeed*BotAI.kMaxSpeed*BotAI.kMaxSpeed*BotAI.kMaxSpeed*BotAI.kMaxSpeed*BotAI.kMaxSpeed;
+		}
+		if(LvlMenu.lvl == 8)
+		{
+			Torque = basicTorque*BotAI.kTorque*BotAI.kTorque*BotAI.kTorque*BotAI.kTorque*BotAI.kTorque*BotAI.kTorque*BotAI.kTorque;
+			MaxSpeed = basicMaxSpeed*BotAI.kMaxSpeed*BotAI.kMaxSpeed*BotAI.kMaxSpeed*BotAI.kMaxSpeed*BotAI.kMaxSpeed*BotAI.kMaxSpeed*BotAI.kMaxSpeed;
+		}
+		if(LvlMenu.lvl == 9)
+		{
+			Torque = basicTorque*BotAI.kTorque*BotAI.kTorque*BotAI.kTorque*BotAI.kTorque*BotAI.kTorque*BotAI.kTorque*BotAI.kTorque*BotAI.kTorque;
+			MaxSpeed = basicMaxSpeed*BotAI.kMaxSpeed*BotAI.kMaxSpeed*BotAI.kMaxSpeed*BotAI.kMaxSpeed*BotAI.kMaxSpeed*BotAI.kMaxSpeed*BotAI.kMaxSpeed*BotAI.kMaxSpeed;
+		}
+		if(LvlMenu.lvl == 10)
+		{
+			Torque = basicTorque*BotAI.kTorque*BotAI.kTorque*BotAI.kTorque*BotAI.kTorque*BotAI.kTorque*BotAI.kTorque*BotAI.kTorque*BotAI.kTorque*BotAI.kTorque;
+			MaxSpeed = basicMaxSpeed*BotAI.kMaxSpeed*BotAI.kMaxSpeed*BotAI.kMaxSpeed*BotAI.kMaxSpeed*BotAI.kMaxSpeed*BotAI.kMaxSpeed*BotAI.kMaxSpeed*BotAI.kMaxSpeed*BotAI.kMaxSpeed;
+		}
+		
+		maxSpeed = MaxSpeed;
+		reverse = false;
+		outWay = false;
+		cont = 0;
+		// The lap counter starts at 1, so reaching 4 in OnTriggerEnter means three laps are done.
+		round = 1;
+		finish = false;
+		direct = 0;
+		ignored = cube.GetComponent<Collider>();
+	}
+
+	void Update () {
+		//Hamowanie silnikiem.
+		speedVectorX = rigidbody.velocity.x;
+		speedVectorZ = rigidbody.velocity.z;
+		
+		// Converts m/s to km/h, the same unit as maxSpeed. For example, 25 m/s is 90 km/h, which
+		// is under 104, so the car keeps accelerating.
+		speed = rigidbody.velocity.magnitude * 3.6f;
+		if(reverse==false)
+		{
+			accel = 0f;
+			// This reads maxSpeed as Update left it on the previous frame, so the off-track cap
+			// takes effect one frame late.
+			if(speed < maxSpeed && Countdown.start && finish==false)
+			{
+				accel = 1f;
+			}
+			torque = Torque;
+		}
+		
+		//Sprawdzanie, czy pojazd nie jest po złej stronie bandy.
+		Ray r5 = new Ray(lazerML.transform.position, lazerML.transform.forward);
+		RaycastHit h5;
+		// Each flag is cleared every frame, so it holds only while its ray sees the matching
+		// barrier tag.
+		outL = false;
+		if (Physics.Raycast(r5, out h5, BotAI.rayDistance, fence))
+		{
+			if(h5.transform.tag=="FenceInside")
+			{
+				outL=true;
+			}
+		}
+		
+		Ray r4 = new Ray(lazerMR.transform.position, lazerMR.transform.forward);
+		RaycastHit h4;
+		outR = false;
+		if (Physics.Raycast(r4, out h4, BotAI.rayDistance, fence))
+		{
+			if(h4.transform.tag=="FenceOutside")
+			{
+				outR=true;
+			}
+		}
+		
+		//Sprawdzenie odlegości lasera od przeszkody.
+		hitL = false;
+		Ray r = new Ray (lazerL.transform.position, lazerL.transform.forward);
+		RaycastHit h;
+		if (Physics.Raycast(r, out h, BotAI.rayDistance, fence)){
+			hitL = true;
+			distanceL = h.distance;
+		}
+
+		hitR = false;
+		Ray r2 = new Ray (lazerR.transform.position, lazerR.transform.forward);
+		RaycastHit h2;
+		if (Physics.Raycast(r2, out h2, BotAI.rayDistance, fence)){
+			hitR = true;
+			distanceR = h2.distance;
+		}
+
+		//Wykrywanie pojazdów.
+		Ray r6 = new Ray (lazerLB.transform.position, lazerLB.transform.forward);
+		RaycastHit h6;
+		// A car hit replaces the barrier distance, scaled by kDistance, so cars and barriers
+		// compete in the same comparison below.
+		if (Physics.Raycast(r6, out h6, BotAI.carRayDistance, car))
+		{
+			hitL = true;
+			distanceL = h6.distance*BotAI.kDistance;
+		}
+		
+		Ray r7 = new Ray (lazerRB.transform.position, lazerRB.transform.forward);
+		RaycastHit h7;
+		if (Physics.Raycast(r7, out h7, BotAI.carRayDistance, car))
+		{
+			hitR = true;
+			distanceR = h7.distance*BotAI.kDistance;
+		}
+		
+		// These rays have no layer mask, so any collider counts. They run after the barrier and
+		// car rays so that they can cancel those hits.
+		Ray r8 = new Ray (lazerSL.transform.position, lazerSL.transform.forward);
+		RaycastHit h8;
+		if (Physics.Raycast(r8, out h8, BotAI.sideRayDistance))
+		{
+			hitR=false;
+		}
+		Ray r9 = new Ray (lazerSR.transform.position, lazerSR.transform.forward);
+		RaycastHit h9;
+		if (Physics.Raycast(r9, out h9, BotAI.sideRayDistance))
+		{
+			hitL=false;
+		}
+		
+		//Sprawdzenie, czy oba laser-y są po złej stronie bandy.
+		if(outL && outR)
+		{
+			// This latches. Only the check in the outWay block below clears it.
+			outWay = true;
+		}
+
+		//Wyznaczanie kierunku skrętu.
+		steer=0f;
+		if(outWay==false)
+		{
+			if(hitL)
+			{
+				steer=1f;
+				// A closer obstacle gives a larger angle. A distance of 0 gives 1, and a distance
+				// of rayDistance gives 1 - maxLessening.
+				wheelAng = 1f - BotAI.maxLessening * (distanceL/BotAI.rayDistance);
+			}
+			if(hitR)
+			{
+				steer=-1f;
+				wheelAng = 1f - BotAI.maxLessening * (distanceR/BotAI.rayDistance);
+			}
+			// When both sides hit, the nearer obstacle decides the turn. Gaps below
+			// BotAI.difference, including equal distances, keep the car straight.
+			if(hitL && hitR)
+			{
+				steer=0f;
+				if(distanceL < distanceR)
+				{
+					steer=1f;
+					wheelAng = 1f - BotAI.maxLessening * (distanceL/BotAI.rayDistance);
+				}
+				if(distanceL > distanceR)
+				{
+					steer=-1f;
+					wheelAng = 1f - BotAI.maxLessening * (distanceR/BotAI.rayDistance);
+				}
+				if(Mathf.Abs(distanceL-distanceR)<BotAI.difference)
+				{
+					steer=0f;
+				}
+			}
+		}
+		
+		//Powrót na tor jeśli laser-y są po złej stronie bandy.
+		maxSpeed = MaxSpeed;
+		// While off track, a fixed right turn and a lower speed cap replace normal steering until
+		// both middle rays stop seeing the wrong tag.
+		if(outWay)
+		{
+			maxSpeed = BotAI.maxOutWaySpeed;
+			steer = 1f;
+			if(outL==false && outR==false)
+			{
+				outWay = false;
+			}
+		}
+		
+		//Sprawdzenie odlegości lasera od przeszkody po cofaniu
+		if(distanceL >= BotAI.stopReverseDistance && distanceR >= BotAI.stopReverseDistance)
+		{
+			// The distances are not cleared when a ray misses, so this compares the last values
+			// hit. This check runs before the reverse block, so the car drives forward again in
+			// the same frame.
+			reverse = false;
+			direct = 0;
+		}
+		
+		//Cofanie jeśli pojazd jest zablokowany.
+		if(reverse)
+		{
+			// Reversing overrides the accelerator and the steering chosen above. When direct is 0,
+			// the obstacle steering stays in effect.
+			accel = -1f;
+			torque = Torque * BotAI.kReverseTorque;
+			if(direct==1)
+			{
+				steer = 1f;
+			}
+			if(direct==-1)
+			{
+				steer = -1f;
+			}
+			//Sprawdzenie odlegości lasera od przeszkody po cofaniu
+			hitBL = false;
+			// The rear rays have no layer mask, so any object close behind the car stops the
+			// reverse.
+			Ray r3 = new Ray (lazerBL.transform.position, lazerBL.transform.forward);
+			RaycastHit h3;
+			if (Physics.Raycast(r3, out h3, BotAI.rayDistance)){
+				hitBL = true;
+				distanceBL = h3.distance;
+			}
+		
+			hitBR = false;
+			Ray r10 = new Ray (lazerBR.transform.position, lazerBR.transform.forward);
+			RaycastHit h10;
+			if (Physics.Raycast(r10, out h10, BotAI.rayDistance)){
+				hitBR = true;
+				distanceBR = h10.distance;
+			}
+			
+			if(hitBL && distanceBL < BotAI.stopReverseBackDistance)
+			{
+				reverse = false;
+			}
+			if(hitBR && distanceBR < BotAI.stopReverseBackDistance)
+			{
+				reverse = false;
+			}
+		}
+	}
+	
+	void OnTriggerEnter(Collider collider)
+	{
+		//Wykrywanie przejechania przez kontrolną linię. Śledzenia ukończonych okrążeń pojazdu.
+		//Wyznaczanie zajętego miejsca na podium.
+		if(collider.transform.name=="Cont1")
+		{
+			cont = 1;
+		}
+		if(collider.transform.name=="Cont2")
+		{
+			cont = 2;
+		}
+		// A lap counts only after Cont1 and then Cont2 are crossed. Crossing the finish line
+		// without cont at 2 does nothing.
+		if(collider.transform.name=="FinishCollider" && cont==2)
+		{
+			round++;
+			cont = 0;
+			if(round == 4)
+			{
+				finish = true;
+				// The shared position counter advances only while VehicleControl.finish is still
+				// false.
+				if(VehicleControl.finish == false)
+				{
+					VehicleControl.position++;
+				}
+			}
+		}
+	}
+	
+	void OnTriggerStay(Collider coll)
+	{
+	
+	}
+	
+	/// <summary>
+	/// Only Bot, Player and Fence contacts start a reverse. The two fence-side tags set only the
+	/// steering direction used once reversing.
+	/// </summary>
+	void OnCollisionEnter(Collision collider)
+	{
+		//Sterowanie cofaniem i jego kierunkiem jeżeli pojazd zderzy się z:
+		if(collider.transform.tag=="Bot" || collider.transform.tag=="Player" || collider.transform.tag=="Fence")
+		{
+			reverse = true;
+		}
+		if(collider.transform.tag=="FenceInside")
+		{
+			direct=1;
+		}
+		if(collider.transform.tag=="FenceOutside")
+		{
+			direct=-1;
+		}
+	}
+}
