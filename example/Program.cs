@@ -1,0 +1,51 @@
+using System;
+using System.IO;
+using UnityEngine;
+
+/// <summary>
+/// Starts the game at the main menu and reads commands, one a line, from standard input.
+/// </summary>
+public static class Program
+{
+	const string Help = "commands: show | click NAME | hold NAME | release | steer DEG | speed KMH | frames N | trigger NAME | collide NAME | quit";
+
+	public static void Main()
+	{
+		PlayerPrefs.path = Path.Combine(Environment.CurrentDirectory, "PlayerPrefs.txt");
+		Host.Load(0);
+		Host.Frames(1);
+		Console.WriteLine("scene 0 (main menu); " + Help);
+		int scene = 0;
+		string line;
+		while((line = Console.ReadLine()) != null)
+		{
+			string[] words = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+			if(words.Length == 0) continue;
+			string arg = words.Length > 1 ? words[1].Trim() : "";
+			bool done = true;
+			switch(words[0])
+			{
+				case "show": Console.WriteLine(string.Join(Environment.NewLine, Host.Show())); break;
+				case "click": done = Host.Click(arg); break;
+				case "hold": done = Host.Hold(arg); break;
+				case "release": Host.Release(); break;
+				case "steer": done = float.TryParse(arg, out float degrees) && Host.Steer(degrees); break;
+				case "speed": if(done = float.TryParse(arg, out float kmh) && Host.player != null) Host.Speed(kmh); break;
+				case "frames": if(done = int.TryParse(arg, out int n)) Host.Frames(n); break;
+				case "trigger": done = Host.Trigger(arg); break;
+				case "collide": done = Host.Collide(arg); break;
+				case "quit": return;
+				default: Console.WriteLine(Help); break;
+			}
+			if(!done) Console.WriteLine("cannot " + line.Trim() + " here");
+			if(Application.loadedLevel != scene) Console.WriteLine("scene " + (scene = Application.loadedLevel));
+			if(Application.openedURL != null) Console.WriteLine("opened " + Application.openedURL);
+			Application.openedURL = null;
+			if(Application.quitRequested)
+			{
+				Console.WriteLine("quit");
+				return;
+			}
+		}
+	}
+}
