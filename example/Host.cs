@@ -18,6 +18,7 @@ public static partial class Host
 	public static void Load(int level)
 	{
 		Engine.objects.Clear();
+		player = null;
 		fingers.Clear();
 		wheelFinger = -1;
 		Application.loadedLevel = level;

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using UnityEngine;
 
 /// <summary>
@@ -11,7 +10,6 @@ public static class Program
 
 	public static void Main()
 	{
-		PlayerPrefs.path = Path.Combine(Environment.CurrentDirectory, "PlayerPrefs.txt");
 		Host.Load(0);
 		Host.Frames(1);
 		Console.WriteLine("scene 0 (main menu); " + Help);

@@ -42,7 +42,6 @@ namespace UnityEngine
 
 	public class AsyncOperation
 	{
-		public bool isDone = true;
 	}
 
 	public static class Application
@@ -75,7 +74,7 @@ namespace UnityEngine
 	/// <summary>Whole-number preferences, read on first use from a key=value file and written by Save.</summary>
 	public static class PlayerPrefs
 	{
-		static string file = "PlayerPrefs.txt";
+		static string file = "PlayerPrefs.txt"; // in the working folder
 		static Dictionary<string, int> values;
 
 		/// <summary>The file; setting it drops what was read, so the next call reads the new file.</summary>
