@@ -110,11 +110,11 @@ public static partial class Host
 		return box;
 	}
 
-	/// <summary>An object kept out of the scene, for the scripts to clone.</summary>
+	/// <summary>An object kept out of the scene, as a prefab is, for the scripts to clone.</summary>
 	static GameObject Prefab(string name)
 	{
 		GameObject prefab = new GameObject(name);
-		prefab.SetActive(false);
+		Engine.objects.Remove(prefab);
 		return prefab;
 	}
 
