@@ -61,10 +61,7 @@ public static partial class Host
 		{
 			Input.touches = fingers.ToArray();
 			fingers.RemoveAll(t => t.phase == TouchPhase.Ended);
-			for(int k = 0; k < fingers.Count; k++)
-			{
-				fingers[k] = new Touch { fingerId = fingers[k].fingerId, position = fingers[k].position, phase = TouchPhase.Stationary };
-			}
+			foreach(Touch t in fingers.ToArray()) Touch(t.fingerId, t.position, TouchPhase.Stationary);
 			if(Engine.RunFrame())
 			{
 				Load(Application.loadedLevel);
@@ -106,10 +103,7 @@ public static partial class Host
 	/// <summary>Lifts every finger.</summary>
 	public static void Release()
 	{
-		for(int k = 0; k < fingers.Count; k++)
-		{
-			fingers[k] = new Touch { fingerId = fingers[k].fingerId, position = fingers[k].position, phase = TouchPhase.Ended };
-		}
+		foreach(Touch t in fingers.ToArray()) Touch(t.fingerId, t.position, TouchPhase.Ended);
 		wheelFinger = -1;
 		Frames(1);
 	}

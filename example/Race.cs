@@ -21,10 +21,11 @@ public static partial class Host
 		VehicleControl car = player.AddComponent<VehicleControl>();
 		player.AddComponent<AudioSource>();
 		car.cube = Part(player, "Cube", Vector3.zero, 0);
-		car.wheelFR = Part(player, "WheelFR", new Vector3(0.8f, -0.3f, 1.3f), 0).transform;
-		car.wheelFL = Part(player, "WheelFL", new Vector3(-0.8f, -0.3f, 1.3f), 0).transform;
-		car.wheelBR = Part(player, "WheelBR", new Vector3(0.8f, -0.3f, -1.3f), 0).transform;
-		car.wheelBL = Part(player, "WheelBL", new Vector3(-0.8f, -0.3f, -1.3f), 0).transform;
+		GameObject[] wheels = Wheels(player);
+		car.wheelFR = wheels[0].transform;
+		car.wheelFL = wheels[1].transform;
+		car.wheelBR = wheels[2].transform;
+		car.wheelBL = wheels[3].transform;
 		car.lazerL = Part(player, "LazerL", new Vector3(-0.8f, 0, 2.1f), -90);
 		car.lazerR = Part(player, "LazerR", new Vector3(0.8f, 0, 2.1f), 90);
 		car.checkForActive1 = Part(player, "Body", Vector3.zero, 0);
@@ -69,10 +70,11 @@ public static partial class Host
 		Set(ai, "fence", (LayerMask)(1 << FenceLayer));
 		BotControl control = bot.AddComponent<BotControl>();
 		control.bot = i;
-		control.wheelFR = Part(bot, "WheelFR", new Vector3(0.8f, -0.3f, 1.3f), 0).AddComponent<WheelCollider>();
-		control.wheelFL = Part(bot, "WheelFL", new Vector3(-0.8f, -0.3f, 1.3f), 0).AddComponent<WheelCollider>();
-		control.wheelBR = Part(bot, "WheelBR", new Vector3(0.8f, -0.3f, -1.3f), 0).AddComponent<WheelCollider>();
-		control.wheelBL = Part(bot, "WheelBL", new Vector3(-0.8f, -0.3f, -1.3f), 0).AddComponent<WheelCollider>();
+		GameObject[] wheels = Wheels(bot);
+		control.wheelFR = wheels[0].AddComponent<WheelCollider>();
+		control.wheelFL = wheels[1].AddComponent<WheelCollider>();
+		control.wheelBR = wheels[2].AddComponent<WheelCollider>();
+		control.wheelBL = wheels[3].AddComponent<WheelCollider>();
 	}
 
 	static void Set(object script, string field, object value) { script.GetType().GetField(field).SetValue(script, value); }
@@ -84,6 +86,13 @@ public static partial class Host
 		car.transform.position = position;
 		car.AddComponent<Rigidbody>();
 		return car;
+	}
+
+	/// <summary>A car's four wheels: front right, front left, back right, back left.</summary>
+	static GameObject[] Wheels(GameObject car)
+	{
+		return new[] { Part(car, "WheelFR", new Vector3(0.8f, -0.3f, 1.3f), 0), Part(car, "WheelFL", new Vector3(-0.8f, -0.3f, 1.3f), 0),
+			Part(car, "WheelBR", new Vector3(0.8f, -0.3f, -1.3f), 0), Part(car, "WheelBL", new Vector3(-0.8f, -0.3f, -1.3f), 0) };
 	}
 
 	/// <summary>A child of parent at a local place, turned by yaw degrees; the cube is the car's collider.</summary>

@@ -10,6 +10,11 @@ public class BotTests : GameTest
 
 	static void Place(string name, float x, float z) { Host.Find(name).transform.position = new Vector3(x, 0, z); }
 
+	static void Pass(GameObject bot, params string[] triggers)
+	{
+		foreach(string name in triggers) bot.SendMessage("OnTriggerEnter", Host.Find(name).GetComponent<Collider>());
+	}
+
 	static void Drive(GameObject car, float kmh) { car.GetComponent<Rigidbody>().velocity = car.transform.forward * (kmh / 3.6f); }
 
 	[Fact]
@@ -139,22 +144,16 @@ public class BotTests : GameTest
 	public void BotLapsCountInOrderAndABotFinishingFirstPushesThePlayerBack()
 	{
 		Race();
-		foreach(string name in new[] { "Cont2", "Cont1", "FinishCollider" }) Bot1().SendMessage("OnTriggerEnter", Host.Find(name).GetComponent<Collider>());
+		Pass(Bot1(), "Cont2", "Cont1", "FinishCollider");
 		Assert.Equal(1, BotAI1.round);
-		for(int lap = 0; lap < 3; lap++)
-		{
-			foreach(string name in new[] { "Cont1", "Cont2", "FinishCollider" }) Bot1().SendMessage("OnTriggerEnter", Host.Find(name).GetComponent<Collider>());
-		}
+		for(int lap = 0; lap < 3; lap++) Pass(Bot1(), "Cont1", "Cont2", "FinishCollider");
 		Assert.True(BotAI1.finish);
 		Assert.Equal(2, VehicleControl.position);
 		Host.Frames(1);
 		Assert.Equal(0f, BotAI1.accel);
 
 		VehicleControl.finish = true;
-		for(int lap = 0; lap < 3; lap++)
-		{
-			foreach(string name in new[] { "Cont1", "Cont2", "FinishCollider" }) Host.Find("Bot2").SendMessage("OnTriggerEnter", Host.Find(name).GetComponent<Collider>());
-		}
+		for(int lap = 0; lap < 3; lap++) Pass(Host.Find("Bot2"), "Cont1", "Cont2", "FinishCollider");
 		Assert.True(BotAI2.finish);
 		Assert.Equal(2, VehicleControl.position);
 	}
