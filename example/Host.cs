@@ -136,22 +136,22 @@ public static partial class Host
 		fingers.Add(new Touch { fingerId = id, position = position, phase = phase });
 	}
 
-	/// <summary>The player's car enters the trigger called name.</summary>
-	public static bool Trigger(string name)
+	/// <summary>The car called car, or else the player's car, enters the trigger called name.</summary>
+	public static bool Trigger(string name, string car = null)
 	{
-		GameObject go = Find(name);
-		if(player == null || go == null) return false;
-		player.SendMessage("OnTriggerEnter", go.GetComponent<Collider>());
+		GameObject go = Find(name), target = car == null ? player : Find(car);
+		if(target == null || go == null) return false;
+		target.SendMessage("OnTriggerEnter", go.GetComponent<Collider>());
 		Frames(1);
 		return true;
 	}
 
-	/// <summary>The player's car runs into the object called name.</summary>
-	public static bool Collide(string name)
+	/// <summary>The car called car, or else the player's car, runs into the object called name.</summary>
+	public static bool Collide(string name, string car = null)
 	{
-		GameObject go = Find(name);
-		if(player == null || go == null) return false;
-		player.SendMessage("OnCollisionEnter", new Collision(go.transform));
+		GameObject go = Find(name), target = car == null ? player : Find(car);
+		if(target == null || go == null) return false;
+		target.SendMessage("OnCollisionEnter", new Collision(go.transform));
 		Frames(1);
 		return true;
 	}
@@ -165,7 +165,10 @@ public static partial class Host
 
 	public static GameObject Find(string name) { return Engine.objects.Find(go => go.name == name && go.active); }
 
-	/// <summary>What is on screen: buttons, pictures and boxes drawn last frame, texts, and touch buttons.</summary>
+	/// <summary>
+	/// What is on screen: buttons, pictures and boxes drawn last frame, texts, touch buttons, the
+	/// menu world's turn, and in a race what the engine would draw in 3D.
+	/// </summary>
 	public static List<string> Show()
 	{
 		List<string> lines = new List<string> { "scene " + Application.loadedLevel };
@@ -180,6 +183,9 @@ public static partial class Host
 			if(go.GetComponent<GUIText>() != null && go.GetComponent<GUIText>().text != "") lines.Add("text " + go.name + ": " + go.GetComponent<GUIText>().text);
 			if(go.GetComponent<Button>() != null) lines.Add("touch " + go.name + (go.GetComponent<Button>().IsPressed() ? " (held)" : ""));
 		}
+		GameObject world = Find("World");
+		if(world != null) lines.Add("world turned " + world.transform.localEulerAngles.y.ToString("0.#"));
+		if(player != null) lines.AddRange(Drawn3D());
 		return lines;
 	}
 

@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public static class Program
 {
-	const string Help = "commands: show | click NAME | hold NAME | release | steer DEG | speed KMH | frames N | trigger NAME | collide NAME | quit";
+	const string Help = "commands: show | click NAME | hold NAME | release | steer DEG | speed KMH | frames N | trigger NAME [CAR] | collide NAME [CAR] | quit";
 
 	public static void Main()
 	{
@@ -20,6 +20,8 @@ public static class Program
 			string[] words = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
 			if(words.Length == 0) continue;
 			string arg = words.Length > 1 ? words[1].Trim() : "";
+			string[] names = arg.Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+			string name = names.Length > 0 ? names[0] : "", car = names.Length > 1 ? names[1].Trim() : null;
 			bool done = true;
 			switch(words[0])
 			{
@@ -30,8 +32,8 @@ public static class Program
 				case "steer": done = float.TryParse(arg, out float degrees) && Host.Steer(degrees); break;
 				case "speed": if(done = float.TryParse(arg, out float kmh) && Host.player != null) Host.Speed(kmh); break;
 				case "frames": if(done = int.TryParse(arg, out int n)) Host.Frames(n); break;
-				case "trigger": done = Host.Trigger(arg); break;
-				case "collide": done = Host.Collide(arg); break;
+				case "trigger": done = Host.Trigger(name, car); break;
+				case "collide": done = Host.Collide(name, car); break;
 				case "quit": return;
 				default: Console.WriteLine(Help); break;
 			}

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 
@@ -49,6 +51,37 @@ public static partial class Host
 		view.target = player.transform;
 		view.cameraswitchView = new[] { Part(null, "FixedView", new Vector3(8, 4, 20), 0).transform, Part(player, "BackViewFixed", new Vector3(0, 2, 4), 180).transform,
 			Part(player, "BackViewNear", new Vector3(0, 1.5f, 3), 180).transform, Part(player, "BackViewFar", new Vector3(0, 2.5f, 5), 180).transform };
+	}
+
+	/// <summary>
+	/// What the engine would draw of the race in 3D, a line each: the player's car, the bots' wheels,
+	/// the camera, how many of the pause menu's sounds play, and the objects the scripts cloned.
+	/// </summary>
+	static IEnumerable<string> Drawn3D()
+	{
+		VehicleControl car = player.GetComponent<VehicleControl>();
+		// VehicleControl's wheel colliders: front right, front left, back right, back left.
+		List<WheelCollider> wheels = Engine.objects.FindAll(go => go.name == "WheelCollider").ConvertAll(go => go.GetComponent<WheelCollider>());
+		IEnumerable<WheelCollider> driven = wheels.Where((wheel, i) => car.wheelDrive == JWheelDrive.All || (i < 2) == (car.wheelDrive == JWheelDrive.Front));
+		// The brake lights count as on past half the intensity of 8 that VehicleControl eases them to.
+		yield return "car " + At(player) + " " + VehicleControl.speed.ToString("0") + " km/h gear " + car.currentGear + " rpm " + car.motorRPM.ToString("0")
+			+ " steer " + wheels[0].steerAngle.ToString("0.#") + " torque " + string.Join("/", driven.Select(wheel => wheel.motorTorque.ToString("0.#")))
+			+ " brake lights " + (car.brakeLights[0].intensity > 4 ? "on" : "off") + (car.checkForActive1.active ? "" : " exploded");
+		for(int i = 1; i <= 7; i++)
+		{
+			BotControl bot = Find("Bot" + i).GetComponent<BotControl>();
+			yield return bot.name + " steer " + bot.wheelFR.steerAngle.ToString("0.#") + " torque " + bot.wheelBR.motorTorque.ToString("0.#");
+		}
+		GameObject view = Find("Main Camera");
+		yield return "camera " + At(view) + " field of view " + view.GetComponent<Camera>().fieldOfView.ToString("0.#");
+		yield return "sounds playing " + Engine.objects.Count(go => (go.name.StartsWith("Sound") || go.name == "Music") && go.audio.isPlaying);
+		foreach(GameObject clone in Engine.objects.FindAll(go => go.name.EndsWith("(Clone)"))) yield return "clone " + clone.name + " " + At(clone);
+	}
+
+	static string At(GameObject go)
+	{
+		Vector3 p = go.transform.position;
+		return "at (" + p.x.ToString("0.#") + ", " + p.y.ToString("0.#") + ", " + p.z.ToString("0.#") + ")";
 	}
 
 	/// <summary>Bot i on the grid, with BotAIi, its probes and BotControl on its wheels.</summary>
