@@ -137,21 +137,16 @@ public static partial class Host
 	}
 
 	/// <summary>The car called car, or else the player's car, enters the trigger called name.</summary>
-	public static bool Trigger(string name, string car = null)
-	{
-		GameObject go = Find(name), target = car == null ? player : Find(car);
-		if(target == null || go == null) return false;
-		target.SendMessage("OnTriggerEnter", go.GetComponent<Collider>());
-		Frames(1);
-		return true;
-	}
+	public static bool Trigger(string name, string car = null) { return Send(name, car, "OnTriggerEnter", go => go.GetComponent<Collider>()); }
 
 	/// <summary>The car called car, or else the player's car, runs into the object called name.</summary>
-	public static bool Collide(string name, string car = null)
+	public static bool Collide(string name, string car = null) { return Send(name, car, "OnCollisionEnter", go => new Collision(go.transform)); }
+
+	static bool Send(string name, string car, string message, Func<GameObject, object> value)
 	{
 		GameObject go = Find(name), target = car == null ? player : Find(car);
 		if(target == null || go == null) return false;
-		target.SendMessage("OnCollisionEnter", new Collision(go.transform));
+		target.SendMessage(message, value(go));
 		Frames(1);
 		return true;
 	}
