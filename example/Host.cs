@@ -151,10 +151,33 @@ public static partial class Host
 		return true;
 	}
 
-	/// <summary>Sets the player's car moving ahead at kmh; there is no physics to do it.</summary>
-	public static void Speed(float kmh)
+	/// <summary>
+	/// Sets the player's car moving at kmh, degrees off its heading (positive to the right), and its
+	/// wheels on the ground rolling with the forward part of that speed; there is no physics to do it.
+	/// </summary>
+	public static void Speed(float kmh, float degrees = 0)
 	{
-		player.GetComponent<Rigidbody>().velocity = player.transform.forward * (kmh / 3.6f);
+		player.GetComponent<Rigidbody>().velocity = player.transform.rotation * Quaternion.Euler(0, degrees, 0) * Vector3.forward * (kmh / 3.6f);
+		foreach(WheelCollider wheel in PlayerWheels())
+		{
+			wheel.grounded = true;
+			wheel.rpm = kmh / 3.6f * (float)Math.Cos(degrees * Mathf.Deg2Rad) / (2 * Mathf.PI * wheel.radius) * 60;
+		}
+		Frames(1);
+	}
+
+	/// <summary>The key called name goes down for one frame.</summary>
+	public static void Key(string name)
+	{
+		Input.keysDown.Add(name);
+		Frames(1);
+		Input.keysDown.Remove(name);
+	}
+
+	/// <summary>The input axis called name reads value from now on.</summary>
+	public static void Axis(string name, float value)
+	{
+		Input.axes[name] = value;
 		Frames(1);
 	}
 

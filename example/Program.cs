@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public static class Program
 {
-	const string Help = "commands: show | click NAME | hold NAME | release | steer DEG | speed KMH | frames N | trigger NAME [CAR] | collide NAME [CAR] | quit";
+	const string Help = "commands: show | click NAME | hold NAME | release | steer DEG | speed KMH [DEG] | key NAME | axis NAME VALUE | frames N | trigger NAME [CAR] | collide NAME [CAR] | quit";
 
 	public static void Main()
 	{
@@ -21,7 +21,7 @@ public static class Program
 			if(words.Length == 0) continue;
 			string arg = words.Length > 1 ? words[1].Trim() : "";
 			string[] names = arg.Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
-			string name = names.Length > 0 ? names[0] : "", car = names.Length > 1 ? names[1].Trim() : null;
+			string name = names.Length > 0 ? names[0] : "", second = names.Length > 1 ? names[1].Trim() : null;
 			bool done = true;
 			switch(words[0])
 			{
@@ -30,10 +30,15 @@ public static class Program
 				case "hold": done = Host.Hold(arg); break;
 				case "release": Host.Release(); break;
 				case "steer": done = float.TryParse(arg, out float degrees) && Host.Steer(degrees); break;
-				case "speed": if(done = float.TryParse(arg, out float kmh) && Host.player != null) Host.Speed(kmh); break;
+				case "speed":
+					float off = 0;
+					if(done = float.TryParse(name, out float kmh) && (second == null || float.TryParse(second, out off)) && Host.player != null) Host.Speed(kmh, off);
+					break;
+				case "key": if(done = arg != "") Host.Key(arg); break;
+				case "axis": if(done = float.TryParse(second, out float value)) Host.Axis(name, value); break;
 				case "frames": if(done = int.TryParse(arg, out int n)) Host.Frames(n); break;
-				case "trigger": done = Host.Trigger(name, car); break;
-				case "collide": done = Host.Collide(name, car); break;
+				case "trigger": done = Host.Trigger(name, second); break;
+				case "collide": done = Host.Collide(name, second); break;
 				case "quit": return;
 				default: Console.WriteLine(Help); break;
 			}

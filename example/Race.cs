@@ -60,13 +60,13 @@ public static partial class Host
 	static IEnumerable<string> Drawn3D()
 	{
 		VehicleControl car = player.GetComponent<VehicleControl>();
-		// VehicleControl's wheel colliders: front right, front left, back right, back left.
-		List<WheelCollider> wheels = Engine.objects.FindAll(go => go.name == "WheelCollider").ConvertAll(go => go.GetComponent<WheelCollider>());
+		List<WheelCollider> wheels = PlayerWheels();
 		IEnumerable<WheelCollider> driven = wheels.Where((wheel, i) => car.wheelDrive == JWheelDrive.All || (i < 2) == (car.wheelDrive == JWheelDrive.Front));
 		// The brake lights count as on past half the intensity of 8 that VehicleControl eases them to.
 		yield return "car " + At(player) + " " + VehicleControl.speed.ToString("0") + " km/h gear " + car.currentGear + " rpm " + car.motorRPM.ToString("0")
 			+ " steer " + wheels[0].steerAngle.ToString("0.#") + " torque " + string.Join("/", driven.Select(wheel => wheel.motorTorque.ToString("0.#")))
-			+ " brake lights " + (car.brakeLights[0].intensity > 4 ? "on" : "off") + (car.checkForActive1.active ? "" : " exploded");
+			+ " brake lights " + (car.brakeLights[0].intensity > 4 ? "on" : "off") + " pitch " + player.audio.pitch.ToString("0.##")
+			+ " smoke " + Engine.objects.Count(go => go.name == "WheelParticle" && go.GetComponent<ParticleEmitter>().emit) + (car.checkForActive1.active ? "" : " exploded");
 		for(int i = 1; i <= 7; i++)
 		{
 			BotControl bot = Find("Bot" + i).GetComponent<BotControl>();
@@ -77,6 +77,9 @@ public static partial class Host
 		yield return "sounds playing " + Engine.objects.Count(go => (go.name.StartsWith("Sound") || go.name == "Music") && go.audio.isPlaying);
 		foreach(GameObject clone in Engine.objects.FindAll(go => go.name.EndsWith("(Clone)"))) yield return "clone " + clone.name + " " + At(clone);
 	}
+
+	/// <summary>VehicleControl's wheel colliders: front right, front left, back right, back left.</summary>
+	static List<WheelCollider> PlayerWheels() { return Engine.objects.FindAll(go => go.name == "WheelCollider").ConvertAll(go => go.GetComponent<WheelCollider>()); }
 
 	static string At(GameObject go)
 	{
