@@ -144,12 +144,14 @@ public class BotAI1 : MonoBehaviour
 		}
 		Ray rayL = new Ray(lazerL.transform.position, lazerL.transform.forward);
 		hitL = false;
+		distanceL = BotAI.rayDistance;
 		if (Physics.Raycast(rayL, out hit, BotAI.rayDistance, fence)) {
 			hitL = true;
 			distanceL = hit.distance;
 		}
 		Ray rayR = new Ray(lazerR.transform.position, lazerR.transform.forward);
 		hitR = false;
+		distanceR = BotAI.rayDistance;
 		if (Physics.Raycast(rayR, out hit, BotAI.rayDistance, fence)) {
 			hitR = true;
 			distanceR = hit.distance;
@@ -221,8 +223,8 @@ public class BotAI1 : MonoBehaviour
 			}
 		}
 
-		// Reverse ends once both front distances reach 1.5. The distances keep their last hit
-		// value when a probe misses, so a stale reading can end it.
+		// Reverse ends once both front distances reach 1.5. A probe that misses reads the full ray
+		// distance.
 		if (distanceL >= BotAI.stopReverseDistance && distanceR >= BotAI.stopReverseDistance) {
 			reverse = false;
 			direct = 0;
@@ -289,8 +291,8 @@ public class BotAI1 : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Hitting a car or fence starts reversing; the fence tags only pick the steer direction, and
-	/// the inside and outside fence tags alone do not start it.
+	/// Hitting a car or any fence starts reversing; the inside and outside fence tags also pick the
+	/// steer direction.
 	/// </summary>
 	void OnCollisionEnter(Collision collider)
 	{
@@ -304,9 +306,11 @@ public class BotAI1 : MonoBehaviour
 			reverse = true;
 		}
 		if (collider.transform.tag == "FenceInside") {
+			reverse = true;
 			direct = 1;
 		}
 		if (collider.transform.tag == "FenceOutside") {
+			reverse = true;
 			direct = -1;
 		}
 	}

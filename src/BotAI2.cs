@@ -169,6 +169,7 @@ public class BotAI2 : MonoBehaviour {
 		Ray L = new Ray (lazerL.transform.position, lazerL.transform.forward);
 		RaycastHit hitL1;
 		hitL = false;
+		distanceL = BotAI.rayDistance;
 		if(Physics.Raycast(L,out hitL1, BotAI.rayDistance,fence))
 		{
 			hitL=true;
@@ -178,6 +179,7 @@ public class BotAI2 : MonoBehaviour {
 		Ray R = new Ray (lazerR.transform.position, lazerR.transform.forward);
 		RaycastHit hitR1;
 		hitR = false;
+		distanceR = BotAI.rayDistance;
 		if(Physics.Raycast(R,out hitR1, BotAI.rayDistance,fence))
 		{
 			hitR=true;
@@ -288,8 +290,8 @@ public class BotAI2 : MonoBehaviour {
 
 
 		
-		// distanceL and distanceR keep their last hit values when a ray misses, so this test uses
-		// stale distances until new hits arrive.
+		// A fence ray that misses sets its distance to the full ray distance, so this test ends the
+		// reverse once nothing is within range ahead.
 		if(distanceL >= BotAI.stopReverseDistance && distanceR >= BotAI.stopReverseDistance)
 		{
 			reverse = false;
@@ -381,7 +383,7 @@ public class BotAI2 : MonoBehaviour {
 	
 	void OnCollisionEnter(Collision collider)
 	{			
-		if (collider.transform.tag == "Bot" ||collider.transform.tag == "Player"|| collider.transform.tag == "Fence" ) {
+		if (collider.transform.tag == "Bot" ||collider.transform.tag == "Player"|| collider.transform.tag == "Fence" || collider.transform.tag == "FenceInside" || collider.transform.tag == "FenceOutside") {
 			reverse = true;
 		}
 	

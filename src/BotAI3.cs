@@ -145,6 +145,7 @@ public class BotAI3 : MonoBehaviour {
 		Ray rayL = new Ray(lazerL.transform.position, lazerL.transform.forward);
 		RaycastHit hitL;
 		this.hitL = false;
+		this.distanceL = BotAI.rayDistance;
 		if (Physics.Raycast (rayL, out hitL, BotAI.rayDistance, fence)) {
 			this.hitL = true;
 			this.distanceL = hitL.distance;
@@ -153,6 +154,7 @@ public class BotAI3 : MonoBehaviour {
 		Ray rayR = new Ray(lazerR.transform.position, lazerR.transform.forward);
 		RaycastHit hitR;
 		this.hitR = false;
+		this.distanceR = BotAI.rayDistance;
 		if (Physics.Raycast (rayR, out hitR, BotAI.rayDistance, fence)) {
 			this.hitR = true;
 			this.distanceR = hitR.distance;
@@ -240,7 +242,7 @@ public class BotAI3 : MonoBehaviour {
 		}
 
 		// Checked before the reverse block, so a reverse started by a collision ends once both
-		// sides read clear. A side with no hit this frame keeps its previous distance.
+		// sides read clear. A side with no hit this frame reads the full ray distance.
 		if (distanceL >= BotAI.stopReverseDistance && distanceR >= BotAI.stopReverseDistance) {
 			reverse = false;
 			direct = 0;
@@ -321,7 +323,7 @@ public class BotAI3 : MonoBehaviour {
 		
 		void OnCollisionEnter (Collision collider)
 	{
-		if(collider.transform.tag == "Bot" || collider.transform.tag == "Player" || collider.transform.tag == "Fence")
+		if(collider.transform.tag == "Bot" || collider.transform.tag == "Player" || collider.transform.tag == "Fence" || collider.transform.tag == "FenceInside" || collider.transform.tag == "FenceOutside")
 		{
 			reverse = true;
 		}

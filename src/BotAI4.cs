@@ -180,11 +180,12 @@ public class BotAI4 : MonoBehaviour
 		RaycastHit hitLazerL;
        	Ray rayLeft = new Ray(lazerL.transform.position, lazerL.transform.forward);
 		hitL = false;   //indicator - generated ray notice bot about fence detection
+		distanceL = BotAI.rayDistance;
 		if (Physics.Raycast(rayLeft, out hitLazerL, BotAI.rayDistance, fence))
         {
          	hitL = true;       
-			// distanceL and distanceR keep their last value when a ray misses, and the
-			// reverse-stop check below reads these stored values.
+			// A ray that misses leaves the full ray distance, which the reverse-stop check below
+			// reads.
 			distanceL = hitLazerL.distance;    //fence is accessed by ray
 		} // end left lazer
 		
@@ -192,6 +193,7 @@ public class BotAI4 : MonoBehaviour
 		RaycastHit hitLazerR;
        	Ray rayRight = new Ray(lazerR.transform.position, lazerR.transform.forward);
 		hitR = false;
+		distanceR = BotAI.rayDistance;
 		if (Physics.Raycast(rayRight, out hitLazerR, BotAI.rayDistance, fence))
        	{
          	hitR = true;
@@ -416,10 +418,9 @@ public class BotAI4 : MonoBehaviour
 	void OnCollisionEnter(Collision collider) //in case bot is collides something
 	{
 		//backward moving for any case - to give room for overtake for player
-		if ((collider.transform.tag == "Bot") || (collider.transform.tag == "Player") || (collider.transform.tag == "Fence"))
+		if ((collider.transform.tag == "Bot") || (collider.transform.tag == "Player") || (collider.transform.tag == "Fence") || (collider.transform.tag == "FenceInside") || (collider.transform.tag == "FenceOutside"))
 		{
-			// Only these three tags start reversing. FenceInside and FenceOutside set only the
-			// steering side used while reversing.
+			// FenceInside and FenceOutside also set the steering side used while reversing.
 			reverse = true;
 		}
 		

@@ -157,6 +157,7 @@ public class BotAI6 : MonoBehaviour {
 		
 		//Sprawdzenie odlegości lasera od przeszkody.
 		hitL = false;
+		distanceL = BotAI.rayDistance;
 		Ray r = new Ray (lazerL.transform.position, lazerL.transform.forward);
 		RaycastHit h;
 		if (Physics.Raycast(r, out h, BotAI.rayDistance, fence)){
@@ -165,6 +166,7 @@ public class BotAI6 : MonoBehaviour {
 		}
 
 		hitR = false;
+		distanceR = BotAI.rayDistance;
 		Ray r2 = new Ray (lazerR.transform.position, lazerR.transform.forward);
 		RaycastHit h2;
 		if (Physics.Raycast(r2, out h2, BotAI.rayDistance, fence)){
@@ -268,9 +270,8 @@ public class BotAI6 : MonoBehaviour {
 		//Sprawdzenie odlegości lasera od przeszkody po cofaniu
 		if(distanceL >= BotAI.stopReverseDistance && distanceR >= BotAI.stopReverseDistance)
 		{
-			// The distances are not cleared when a ray misses, so this compares the last values
-			// hit. This check runs before the reverse block, so the car drives forward again in
-			// the same frame.
+			// A ray that misses reads the full ray distance. This check runs before the reverse
+			// block, so the car drives forward again in the same frame.
 			reverse = false;
 			direct = 0;
 		}
@@ -357,13 +358,13 @@ public class BotAI6 : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Only Bot, Player and Fence contacts start a reverse. The two fence-side tags set only the
+	/// Bot, Player and every fence contact start a reverse. The two fence-side tags also set the
 	/// steering direction used once reversing.
 	/// </summary>
 	void OnCollisionEnter(Collision collider)
 	{
 		//Sterowanie cofaniem i jego kierunkiem jeżeli pojazd zderzy się z:
-		if(collider.transform.tag=="Bot" || collider.transform.tag=="Player" || collider.transform.tag=="Fence")
+		if(collider.transform.tag=="Bot" || collider.transform.tag=="Player" || collider.transform.tag=="Fence" || collider.transform.tag=="FenceInside" || collider.transform.tag=="FenceOutside")
 		{
 			reverse = true;
 		}

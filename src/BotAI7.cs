@@ -156,6 +156,7 @@ public class BotAI7 : MonoBehaviour {
 		
 		//Sprawdzenie odlegości lasera od przeszkody.
 		hitL = false;
+		distanceL = BotAI.rayDistance;
 		Ray r = new Ray (lazerL.transform.position, lazerL.transform.forward);
 		RaycastHit h;
 		if (Physics.Raycast(r, out h, BotAI.rayDistance, fence)){
@@ -164,6 +165,7 @@ public class BotAI7 : MonoBehaviour {
 		}
 
 		hitR = false;
+		distanceR = BotAI.rayDistance;
 		Ray r2 = new Ray (lazerR.transform.position, lazerR.transform.forward);
 		RaycastHit h2;
 		if (Physics.Raycast(r2, out h2, BotAI.rayDistance, fence)){
@@ -265,7 +267,7 @@ public class BotAI7 : MonoBehaviour {
 		//Sprawdzenie odlegości lasera od przeszkody po cofaniu
 		if(distanceL >= BotAI.stopReverseDistance && distanceR >= BotAI.stopReverseDistance)
 		{
-			// The distances keep their last hit values when rays miss. Clearing reverse here,
+			// A ray that misses reads the full ray distance. Clearing reverse here,
 			// before the block below, resumes driving in the same frame.
 			reverse = false;
 			direct = 0;
@@ -352,13 +354,13 @@ public class BotAI7 : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Bot, Player and Fence contacts start a reverse. FenceInside and FenceOutside only choose the
-	/// reverse steering direction.
+	/// Bot, Player and every fence contact start a reverse. FenceInside and FenceOutside also choose
+	/// the reverse steering direction.
 	/// </summary>
 	void OnCollisionEnter(Collision collider)
 	{
 		//Sterowanie cofaniem i jego kierunkiem jeżeli pojazd zderzy się z:
-		if(collider.transform.tag=="Bot" || collider.transform.tag=="Player" || collider.transform.tag=="Fence")
+		if(collider.transform.tag=="Bot" || collider.transform.tag=="Player" || collider.transform.tag=="Fence" || collider.transform.tag=="FenceInside" || collider.transform.tag=="FenceOutside")
 		{
 			reverse = true;
 		}

@@ -102,9 +102,9 @@ public class MenuShop : MonoBehaviour
 			Application.LoadLevel(0);
 		}
 		
-		// Car 2 is the only car bought with money. Without enough money a greyed button is drawn
-		// in its place.
-		if(car == 2 && Menu.totalMoney >= ShopTexts.cost2)
+		// Car 2 is the only car bought with money. Once it is owned, or without enough money, a
+		// greyed button is drawn in its place.
+		if(car == 2 && Menu.car2Access == 0 && Menu.totalMoney >= ShopTexts.cost2)
 		{
 			if(GUI.Button(new Rect(xBuy - w/2, yBuy - h/2 , w, h) , string.Empty , stBuy))
 			{

@@ -103,7 +103,7 @@ public class BotTests : GameTest
 		Place("FenceOutside", -3.9f, 150);
 		Bot1().SendMessage("OnCollisionEnter", new Collision(Host.Find("FenceOutside").transform));
 		Host.Frames(1);
-		Assert.Equal(1f, BotAI1.accel);
+		Assert.Equal((-1f, -1f), (BotAI1.accel, BotAI1.steer));
 		Bot1().SendMessage("OnCollisionEnter", new Collision(Host.Find("Fence").transform));
 		Host.Frames(1);
 		Assert.Equal((-1f, 50 * 0.65f, -1f), (BotAI1.accel, BotAI1.torque, BotAI1.steer));
@@ -121,6 +121,26 @@ public class BotTests : GameTest
 		Assert.Equal(-1f, BotAI1.accel);
 		Host.Frames(1);
 		Assert.Equal(1f, BotAI1.accel);
+	}
+
+	[Theory]
+	[InlineData(1)]
+	[InlineData(2)]
+	[InlineData(3)]
+	[InlineData(4)]
+	[InlineData(5)]
+	[InlineData(6)]
+	[InlineData(7)]
+	public void EveryBotReversesFromTheInsideFenceSteeringAwayFromIt(int bot)
+	{
+		Race();
+		// Ahead of the grid, so that no other car meets its probes; its right fence probe meets
+		// the moved fence 1 along it.
+		Place("Bot" + bot, 0, 60);
+		Place("FenceInside", 1.8f, 150);
+		Host.Find("Bot" + bot).SendMessage("OnCollisionEnter", new Collision(Host.Find("FenceInside").transform));
+		Host.Frames(1);
+		Assert.Equal((-1f, 1f), ((float)Output(bot, "accel"), (float)Output(bot, "steer")));
 	}
 
 	[Fact]

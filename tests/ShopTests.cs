@@ -13,11 +13,13 @@ public class ShopTests : GameTest
 		Assert.False(Host.Click("buy"));
 		Assert.Equal(0, Menu.car2Access);
 
-		Menu.totalMoney = 1500;
+		Menu.totalMoney = 2500;
 		Host.Frames(1);
 		Host.Click("buy");
-		Assert.Equal((1, 500), (Menu.car2Access, Menu.totalMoney));
-		Assert.Equal(("car2Access=1", "money=500"), (Saved("car2Access"), Saved("money")));
+		Assert.Equal((1, 1500), (Menu.car2Access, Menu.totalMoney));
+		Assert.Equal(("car2Access=1", "money=1500"), (Saved("car2Access"), Saved("money")));
+		Assert.False(Host.Click("buy"));
+		Assert.Equal(1500, Menu.totalMoney);
 	}
 
 	[Fact]
