@@ -130,7 +130,7 @@ public class VehicleControl: MonoBehaviour
 		// A collider is added to the wheel mesh only to copy its radius onto the child collider.
 		// It is then removed so that only the child collider simulates the wheel.
 		wheel.transform.gameObject.AddComponent<WheelCollider>();
-		WheelCollider col = (WheelCollider)go.AddComponent(typeof(WheelCollider));
+		WheelCollider col = go.AddComponent<WheelCollider>();
 		col.transform.localScale = wheel.transform.localScale;
 		col.radius=wheel.transform.GetComponent<WheelCollider>().radius;
 		Destroy(wheel.transform.GetComponent<WheelCollider>());
@@ -245,7 +245,7 @@ public class VehicleControl: MonoBehaviour
 				kGrip=TiresTexts.currentTiresGrip5/100f;
 			}
 		}
-		source=(AudioSource)GetComponent(typeof(AudioSource));
+		source=GetComponent<AudioSource>();
 		ignored=cube.GetComponent<Collider>();
 		carCollider = GetComponent<Collider>();
 		checkForActive1.SetActive(true);
@@ -298,7 +298,7 @@ public class VehicleControl: MonoBehaviour
 			col.sidewaysFriction = friction;
 		}
 
-		audioSource = (AudioSource)GetComponent(typeof(AudioSource));
+		audioSource = GetComponent<AudioSource>();
 	}
 	
 	void Update()
@@ -350,7 +350,7 @@ public class VehicleControl: MonoBehaviour
 		// eulerAngles.y. When the car is stationary, slip is 0 and the division gives NaN. Every
 		// comparison below is then false, so neither drift flag is set.
 		float slip=Mathf.Sqrt((speedVectorX*speedVectorX)+(speedVectorZ*speedVectorZ));
-		orientation=Mathf.Atan2((speedVectorX/slip),(speedVectorZ/slip))*180/Mathf.PI;
+		orientation=Mathf.Atan2((speedVectorX/slip),(speedVectorZ/slip))*Mathf.Rad2Deg;
 		if(orientation<0) orientation=360-Mathf.Abs(orientation);
 		drift=false;
 		// A difference of 200 or more means one angle sits just under 360 and the other just over
@@ -557,7 +557,7 @@ public class VehicleControl: MonoBehaviour
 			stopLight=false;
 		}
 
-		if((bool)carSteer)
+		if(carSteer)
 			carSteer.localEulerAngles = new Vector3(0,0,-steer*100);
 
 		foreach(Light light in brakeLights)
@@ -598,7 +598,7 @@ public class VehicleControl: MonoBehaviour
 		{
 			// Moves the centre of mass backwards under throttle to simulate weight transfer, less
 			// so in higher gears. Gear 1 at full throttle gives -0.5.
-			shiftCentre.z = -(accel / (float)(currentGear)) / 2.0f;
+			shiftCentre.z = -(accel / currentGear) / 2.0f;
 		}
 
 		// Each step moves 10% of the way toward 5500 × accel.
@@ -640,7 +640,7 @@ public class VehicleControl: MonoBehaviour
 					// Zero wanted RPM makes the torque loop below cut drive torque on any spinning
 					// wheel.
 					wantedRPM = 0;
-					col.brakeTorque = 300;
+					col.brakeTorque = brakeTorque;
 					wheel.rotation = curRotation;
 				}
 			}
@@ -785,9 +785,8 @@ public class VehicleControl: MonoBehaviour
 				else 
 				{
 					
-				  	float curTorque = col.motorTorque;
 				    if(!brake)
-				    	col.motorTorque = curTorque * 0.9f + newTorque * 0.1f;
+				    	col.motorTorque = col.motorTorque * 0.9f + newTorque * 0.1f;
 				}
 			}
 			if(brake)
@@ -807,9 +806,7 @@ public class VehicleControl: MonoBehaviour
 		{
 			// Idle RPM gives pitch 1 and shiftUpRPM gives 1.5. At 5200 RPM the pitch is about
 			// 2.18.
-			float motor = Mathf.Clamp(1 + (motorRPM - idleRPM) / (shiftUpRPM - idleRPM) * (0.5f),1,10);
-			
-			audioSource.pitch = motor;
+			audioSource.pitch = Mathf.Clamp(1 + (motorRPM - idleRPM) / (shiftUpRPM - idleRPM) * (0.5f),1,10);
 			audioSource.volume = Mathf.MoveTowards(audioSource.volume, 1.0f, 0.02f);
 		}
 		
@@ -818,8 +815,7 @@ public class VehicleControl: MonoBehaviour
 	{
 		if(!showNormalGizmos || Application.isPlaying) return;
 
-		Matrix4x4 trans = Matrix4x4.TRS(transform.position, transform.rotation, transform.lossyScale);
-		Gizmos.matrix = trans;
+		Gizmos.matrix = Matrix4x4.TRS(transform.position, transform.rotation, transform.lossyScale);
 		Gizmos.color = new Color(1, 0, 0, 0.5f);
 		Gizmos.DrawCube(Vector3.zero, new Vector3(2, 1.5f, 5));
 		// Divided by scale because the gizmo matrix already applies it.
