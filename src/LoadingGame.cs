@@ -10,9 +10,7 @@ public class LoadingGame : MonoBehaviour
 	/// </summary>
 	IEnumerator Start ()
 	{
-		AsyncOperation aSync = Application.LoadLevelAsync (LvlMenu.lvl + LvlMenu.loading);
-		
-		yield return aSync;
+		yield return Application.LoadLevelAsync (LvlMenu.lvl + LvlMenu.loading);
 		
 	}
 	
