@@ -10,7 +10,7 @@ public class Buttons : MonoBehaviour
 	/// <summary>
 	/// The pause request. Pause clears it on resume, so it is handed on only once per press.
 	/// </summary>
-	public static bool p;
+	public static bool pauseRequest;
 	
 	private GUIStyle stPause = new GUIStyle();
 	private GUIStyle stCamera = new GUIStyle();
@@ -24,7 +24,7 @@ public class Buttons : MonoBehaviour
 	void Start()
 	{
 		// Statics outlive a scene load, so a restarted race must not open paused.
-		p = false;
+		pauseRequest = false;
 		
 		stPause.normal.background = butPause;
 		stPause.active.background = butPausePressed;
@@ -36,9 +36,9 @@ public class Buttons : MonoBehaviour
 	void Update()
 	{
 		// Handed on only while the game runs, so no stale request pauses it again after resume.
-		if(p && !Pause.pause)
+		if(pauseRequest && !Pause.pause)
 		{
-			Pause.p = true;
+			Pause.pauseRequest = true;
 		}
 	}
 	
@@ -46,7 +46,7 @@ public class Buttons : MonoBehaviour
 	{
 		if(GUI.Button(new Rect(x-w/2,yP-h/2,w,h), string.Empty, stPause))
 		{
-			p = true;
+			pauseRequest = true;
 		}
 		// VehicleCamera wraps values above 2 back to 0.
 		if(GUI.Button(new Rect(x-w/2,yC-h/2,w,h), string.Empty, stCamera))

@@ -26,7 +26,7 @@ public class Health : MonoBehaviour {
 	/// <summary>
 	/// Set after the explosion is spawned so that it appears only once.
 	/// </summary>
-	private bool i;
+	private bool spawned;
 	
 	// Use this for initialization
 	void Start () {
@@ -40,7 +40,7 @@ public class Health : MonoBehaviour {
 		x = Screen.width * 0.52f;
 
 		explosion = false;
-		i = false;
+		spawned = false;
 				
 	}
 	
@@ -61,9 +61,9 @@ public class Health : MonoBehaviour {
 			
 			// Spawning waits for VehicleControl.explosion and uses that script's stored position
 			// and rotation.
-			if (VehicleControl.explosion && !i)
+			if (VehicleControl.explosion && !spawned)
 			{
-				i = true;
+				spawned = true;
 				Instantiate(explosionPrefab, VehicleControl.destroyed, VehicleControl.des);
 			}
 		}

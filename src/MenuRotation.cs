@@ -14,17 +14,17 @@ public class MenuRotation : MonoBehaviour
 
 	private void Update () 
 	{
-		// Schedules f only when none is pending, so at most one call is ever queued.
-		if(!IsInvoking("f"))
+		// Schedules TurnWorld only when none is pending, so at most one call is ever queued.
+		if(!IsInvoking("TurnWorld"))
 		{
 			// This turns the world by 0.5 degrees roughly every 0.01 s, but Invoke cannot fire
 			// more than once per frame, so the real speed depends on frame rate.
-			Invoke("f" , 0.01f);
+			Invoke("TurnWorld" , 0.01f);
 		}
 	
 	}
 
-	private void f()
+	private void TurnWorld()
 	{
 		worldAngle.y += 0.5f;
 		world.transform.localEulerAngles = worldAngle;

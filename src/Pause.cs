@@ -45,11 +45,11 @@ public class Pause : MonoBehaviour
 
 	public static bool resume;
 	/// <summary>
-	/// p is a pause request and k is a pending toggle; Update turns p into k only while the game is
-	/// not paused. resume asks to leave the pause.
+	/// Update turns a pause request into a pending toggle only while the game is not paused. resume
+	/// asks to leave the pause.
 	/// </summary>
-	public static bool k;
-	public static bool p; 
+	public static bool toggle;
+	public static bool pauseRequest; 
 
 	public static bool music = true;
 	
@@ -58,9 +58,9 @@ public class Pause : MonoBehaviour
 		// These flags are static and survive a scene load, so they are cleared here to stop a
 		// restarted race from opening paused.
 		resume = false;
-		k = false;
+		toggle = false;
 		pause = false;
-		p = false;
+		pauseRequest = false;
 
 		// The music choice is static too, so music that was turned off stays off in the next race.
 		if(!music)
@@ -95,15 +95,15 @@ public class Pause : MonoBehaviour
 
 		if(!pause)
 		{
-			if(p)
+			if(pauseRequest)
 			{
-				k = true;
-				p = false;
+				toggle = true;
+				pauseRequest = false;
 			}
 		}
 
 		// One handler toggles both ways: when not paused it pauses, and when paused it resumes.
-		if(k || resume)
+		if(toggle || resume)
 		{
 			if(!pause)
 			{
@@ -126,7 +126,7 @@ public class Pause : MonoBehaviour
 				audioMusic.audio.Pause();
 	
 				pause = true;
-				k = false;
+				toggle = false;
 			}
 			else
 			{
@@ -171,7 +171,7 @@ public class Pause : MonoBehaviour
 				resume = true;
 				// This clears the pause request flag kept by Buttons, so it does not pause again
 				// straight away.
-				Buttons.p = false;
+				Buttons.pauseRequest = false;
 			}
 
 			// The buttons stack downward, each one button height plus 1/40 of the screen height
