@@ -36,7 +36,6 @@ public class VehicleCamera : MonoBehaviour {
 	
 	void Update () 
 	{
-		VehicleControl vc = target.GetComponent<VehicleControl>();
 		// Widens the view with speed: 60 at rest, 70 from speed 200 upward, e.g. speed 100 gives
 		// 65.
 		camera.fieldOfView = Mathf.Clamp( (VehicleControl.speed/20) + 60, 60, 70);
