@@ -146,81 +146,81 @@ public class BotAI2 : MonoBehaviour {
 			torque = Torque;
 		}
 
-		Ray LML = new Ray (lazerML.transform.position, lazerML.transform.forward);
-		RaycastHit hitLML;
+		Ray rayML = new Ray (lazerML.transform.position, lazerML.transform.forward);
+		RaycastHit hitLazerML;
 		outL = false;
-		if(Physics.Raycast(LML,out hitLML, BotAI.rayDistance, fence))
+		if(Physics.Raycast(rayML,out hitLazerML, BotAI.rayDistance, fence))
 		{
-			if (hitLML.transform.tag == "FenceInside") {
+			if (hitLazerML.transform.tag == "FenceInside") {
 				outL = true;
 			}
 		}
 
-		Ray LMR = new Ray (lazerMR.transform.position, lazerMR.transform.forward);
-		RaycastHit hitLMR;
+		Ray rayMR = new Ray (lazerMR.transform.position, lazerMR.transform.forward);
+		RaycastHit hitLazerMR;
 		outR = false;
-		if(Physics.Raycast(LMR,out hitLMR, BotAI.rayDistance, fence))
+		if(Physics.Raycast(rayMR,out hitLazerMR, BotAI.rayDistance, fence))
 		{
-			if (hitLMR.transform.tag == "FenceOutside") {
+			if (hitLazerMR.transform.tag == "FenceOutside") {
 				outR = true;
 			}
 		}
 
-		Ray L = new Ray (lazerL.transform.position, lazerL.transform.forward);
-		RaycastHit hitL1;
+		Ray rayL = new Ray (lazerL.transform.position, lazerL.transform.forward);
+		RaycastHit hitLazerL;
 		hitL = false;
 		distanceL = BotAI.rayDistance;
-		if(Physics.Raycast(L,out hitL1, BotAI.rayDistance,fence))
+		if(Physics.Raycast(rayL,out hitLazerL, BotAI.rayDistance,fence))
 		{
 			hitL=true;
-			distanceL = hitL1.distance;		
+			distanceL = hitLazerL.distance;		
 		}
 		
-		Ray R = new Ray (lazerR.transform.position, lazerR.transform.forward);
-		RaycastHit hitR1;
+		Ray rayR = new Ray (lazerR.transform.position, lazerR.transform.forward);
+		RaycastHit hitLazerR;
 		hitR = false;
 		distanceR = BotAI.rayDistance;
-		if(Physics.Raycast(R,out hitR1, BotAI.rayDistance,fence))
+		if(Physics.Raycast(rayR,out hitLazerR, BotAI.rayDistance,fence))
 		{
 			hitR=true;
-			distanceR = hitR1.distance;
+			distanceR = hitLazerR.distance;
 		}
 
 
-		Ray LL = new Ray (lazerLB.transform.position, lazerLB.transform.forward);
-		RaycastHit hitLL;
+		Ray rayLB = new Ray (lazerLB.transform.position, lazerLB.transform.forward);
+		RaycastHit hitLazerLB;
 	
 		// Car hits override fence distances on the same side, scaled by kDistance, so the steering
 		// code weighs cars and fences differently.
-		if(Physics.Raycast(LL,out hitLL,BotAI.carRayDistance,car))
+		if(Physics.Raycast(rayLB,out hitLazerLB,BotAI.carRayDistance,car))
 		{
 			hitL=true;
-			distanceL = hitLL.distance * BotAI.kDistance;
+			distanceL = hitLazerLB.distance * BotAI.kDistance;
 		}
 
-		Ray RR = new Ray (lazerRB.transform.position, lazerRB.transform.forward);
-		RaycastHit hitRR;
+		Ray rayRB = new Ray (lazerRB.transform.position, lazerRB.transform.forward);
+		RaycastHit hitLazerRB;
 
-		if(Physics.Raycast(RR,out hitRR,BotAI.carRayDistance,car))
+		if(Physics.Raycast(rayRB,out hitLazerRB,BotAI.carRayDistance,car))
 		{
 			hitR=true;
-			distanceR = hitRR.distance * BotAI.kDistance;
+			distanceR = hitLazerRB.distance * BotAI.kDistance;
 		}
 	
-		Ray LLL = new Ray (lazerSL.transform.position, lazerSL.transform.forward);
-		RaycastHit hitLLL;
+		Ray raySL = new Ray (lazerSL.transform.position, lazerSL.transform.forward);
+		RaycastHit hitLazerSL;
 
 		// These side rays have no layer mask, so anything in range clears the opposite side's hit
 		// flag and steering toward that side is cancelled.
-		if(Physics.Raycast(LLL,out hitLLL,BotAI.sideRayDistance))
+		if(Physics.Raycast(raySL,out hitLazerSL,BotAI.sideRayDistance))
 		{
 			hitR=false;
 		}		
 
-		Ray RRR = new Ray (lazerSR.transform.position, lazerSR.transform.forward);
-		RaycastHit hitRRR;
+		Ray raySR = new Ray (lazerSR.transform.position, lazerSR.transform.forward);
+		RaycastHit hitLazerSR;
 		
-		if(Physics.Raycast(RRR,out hitRRR,BotAI.sideRayDistance))
+		if(Physics.Raycast(raySR,out hitLazerSR,BotAI.sideRayDistance))
 		{
 			hitL=false;
 		}
@@ -315,22 +315,22 @@ public class BotAI2 : MonoBehaviour {
 				steer = -1;
 			}
 
-			Ray BL = new Ray (lazerBL.transform.position, lazerBL.transform.forward);
-			RaycastHit hitR2;
+			Ray rayBL = new Ray (lazerBL.transform.position, lazerBL.transform.forward);
+			RaycastHit hitLazerBL;
 			hitBL = false;
-			if(Physics.Raycast(BL,out hitR2,BotAI.rayDistance))
+			if(Physics.Raycast(rayBL,out hitLazerBL,BotAI.rayDistance))
 			{
 				hitBL=true;
-				distanceBL = hitR2.distance;
+				distanceBL = hitLazerBL.distance;
 			}
 
-			Ray BR = new Ray (lazerBR.transform.position, lazerBR.transform.forward);
-			RaycastHit hitR3;
+			Ray rayBR = new Ray (lazerBR.transform.position, lazerBR.transform.forward);
+			RaycastHit hitLazerBR;
 			hitBR = false;
-			if(Physics.Raycast(BR,out hitR3,BotAI.rayDistance))
+			if(Physics.Raycast(rayBR,out hitLazerBR,BotAI.rayDistance))
 			{
 				hitBR=true;
-				distanceBR = hitR3.distance;
+				distanceBR = hitLazerBR.distance;
 			}
 
 			// Reversing stops when either rear ray finds something nearer than

@@ -153,24 +153,24 @@ public class BotAI5 : MonoBehaviour
 		}
 
 		// Right middle lazer
-		RaycastHit hitLazerRM;
-       	Ray rayR = new Ray(lazerMR.transform.position, lazerMR.transform.forward);//create a ray
+		RaycastHit hitLazerMR;
+       	Ray rayMR = new Ray(lazerMR.transform.position, lazerMR.transform.forward);//create a ray
 		outR = false;                          //indicator - generated ray notify bot about fence detection
-		if ( Physics.Raycast(rayR, out hitLazerRM, BotAI.rayDistance, fence) ) //if ray detect fence
+		if ( Physics.Raycast(rayMR, out hitLazerMR, BotAI.rayDistance, fence) ) //if ray detect fence
 		{
-			if (hitLazerRM.transform.tag == "FenceOutside")  //if fence is outside fence
+			if (hitLazerMR.transform.tag == "FenceOutside")  //if fence is outside fence
 			{
 			  	outR = true; //indicate that bot going out the track
 			} 
 		} //Right middle lazer
 		
 		// Left middle lazer
-		RaycastHit hitLazerLM;
-       	Ray rayL = new Ray(lazerML.transform.position, lazerML.transform.forward);//create a ray
+		RaycastHit hitLazerML;
+       	Ray rayML = new Ray(lazerML.transform.position, lazerML.transform.forward);//create a ray
 		outL = false;                          //indicator - generated ray notify bot about fence detection
-		if ( Physics.Raycast(rayL, out hitLazerLM, BotAI.rayDistance, fence) )
+		if ( Physics.Raycast(rayML, out hitLazerML, BotAI.rayDistance, fence) )
 		{
-			if (hitLazerLM.transform.tag == "FenceInside") //if fence is inside fence
+			if (hitLazerML.transform.tag == "FenceInside") //if fence is inside fence
 			{
 			  	outL = true;   //indicate that bot going out the track
 			} 
@@ -178,10 +178,10 @@ public class BotAI5 : MonoBehaviour
 		
 		//left lazer
 		RaycastHit hitLazerL;
-       	Ray rayLeft = new Ray(lazerL.transform.position, lazerL.transform.forward);
+       	Ray rayL = new Ray(lazerL.transform.position, lazerL.transform.forward);
 		hitL = false;   //indicator - generated ray notice bot about fence detection
 		distanceL = BotAI.rayDistance;
-		if (Physics.Raycast(rayLeft, out hitLazerL, BotAI.rayDistance, fence))
+		if (Physics.Raycast(rayL, out hitLazerL, BotAI.rayDistance, fence))
         {
          	hitL = true;       
 			// A ray that misses leaves the full ray distance, which the reverse-stop check below
@@ -191,10 +191,10 @@ public class BotAI5 : MonoBehaviour
 		
 		// right lazer //the same as above
 		RaycastHit hitLazerR;
-       	Ray rayRight = new Ray(lazerR.transform.position, lazerR.transform.forward);
+       	Ray rayR = new Ray(lazerR.transform.position, lazerR.transform.forward);
 		hitR = false;
 		distanceR = BotAI.rayDistance;
-		if (Physics.Raycast(rayRight, out hitLazerR, BotAI.rayDistance, fence))
+		if (Physics.Raycast(rayR, out hitLazerR, BotAI.rayDistance, fence))
        	{
          	hitR = true;
 			distanceR = hitLazerR.distance;

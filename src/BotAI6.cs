@@ -131,25 +131,25 @@ public class BotAI6 : MonoBehaviour {
 		}
 		
 		//Sprawdzanie, czy pojazd nie jest po złej stronie bandy.
-		Ray r5 = new Ray(lazerML.transform.position, lazerML.transform.forward);
-		RaycastHit h5;
+		Ray rayML = new Ray(lazerML.transform.position, lazerML.transform.forward);
+		RaycastHit hitLazerML;
 		// Each flag is cleared every frame, so it holds only while its ray sees the matching
 		// barrier tag.
 		outL = false;
-		if (Physics.Raycast(r5, out h5, BotAI.rayDistance, fence))
+		if (Physics.Raycast(rayML, out hitLazerML, BotAI.rayDistance, fence))
 		{
-			if(h5.transform.tag=="FenceInside")
+			if(hitLazerML.transform.tag=="FenceInside")
 			{
 				outL=true;
 			}
 		}
 		
-		Ray r4 = new Ray(lazerMR.transform.position, lazerMR.transform.forward);
-		RaycastHit h4;
+		Ray rayMR = new Ray(lazerMR.transform.position, lazerMR.transform.forward);
+		RaycastHit hitLazerMR;
 		outR = false;
-		if (Physics.Raycast(r4, out h4, BotAI.rayDistance, fence))
+		if (Physics.Raycast(rayMR, out hitLazerMR, BotAI.rayDistance, fence))
 		{
-			if(h4.transform.tag=="FenceOutside")
+			if(hitLazerMR.transform.tag=="FenceOutside")
 			{
 				outR=true;
 			}
@@ -158,52 +158,52 @@ public class BotAI6 : MonoBehaviour {
 		//Sprawdzenie odlegości lasera od przeszkody.
 		hitL = false;
 		distanceL = BotAI.rayDistance;
-		Ray r = new Ray (lazerL.transform.position, lazerL.transform.forward);
-		RaycastHit h;
-		if (Physics.Raycast(r, out h, BotAI.rayDistance, fence)){
+		Ray rayL = new Ray (lazerL.transform.position, lazerL.transform.forward);
+		RaycastHit hitLazerL;
+		if (Physics.Raycast(rayL, out hitLazerL, BotAI.rayDistance, fence)){
 			hitL = true;
-			distanceL = h.distance;
+			distanceL = hitLazerL.distance;
 		}
 
 		hitR = false;
 		distanceR = BotAI.rayDistance;
-		Ray r2 = new Ray (lazerR.transform.position, lazerR.transform.forward);
-		RaycastHit h2;
-		if (Physics.Raycast(r2, out h2, BotAI.rayDistance, fence)){
+		Ray rayR = new Ray (lazerR.transform.position, lazerR.transform.forward);
+		RaycastHit hitLazerR;
+		if (Physics.Raycast(rayR, out hitLazerR, BotAI.rayDistance, fence)){
 			hitR = true;
-			distanceR = h2.distance;
+			distanceR = hitLazerR.distance;
 		}
 
 		//Wykrywanie pojazdów.
-		Ray r6 = new Ray (lazerLB.transform.position, lazerLB.transform.forward);
-		RaycastHit h6;
+		Ray rayLB = new Ray (lazerLB.transform.position, lazerLB.transform.forward);
+		RaycastHit hitLazerLB;
 		// A car hit replaces the barrier distance, scaled by kDistance, so cars and barriers
 		// compete in the same comparison below.
-		if (Physics.Raycast(r6, out h6, BotAI.carRayDistance, car))
+		if (Physics.Raycast(rayLB, out hitLazerLB, BotAI.carRayDistance, car))
 		{
 			hitL = true;
-			distanceL = h6.distance*BotAI.kDistance;
+			distanceL = hitLazerLB.distance*BotAI.kDistance;
 		}
 		
-		Ray r7 = new Ray (lazerRB.transform.position, lazerRB.transform.forward);
-		RaycastHit h7;
-		if (Physics.Raycast(r7, out h7, BotAI.carRayDistance, car))
+		Ray rayRB = new Ray (lazerRB.transform.position, lazerRB.transform.forward);
+		RaycastHit hitLazerRB;
+		if (Physics.Raycast(rayRB, out hitLazerRB, BotAI.carRayDistance, car))
 		{
 			hitR = true;
-			distanceR = h7.distance*BotAI.kDistance;
+			distanceR = hitLazerRB.distance*BotAI.kDistance;
 		}
 		
 		// These rays have no layer mask, so any collider counts. They run after the barrier and
 		// car rays so that they can cancel those hits.
-		Ray r8 = new Ray (lazerSL.transform.position, lazerSL.transform.forward);
-		RaycastHit h8;
-		if (Physics.Raycast(r8, out h8, BotAI.sideRayDistance))
+		Ray raySL = new Ray (lazerSL.transform.position, lazerSL.transform.forward);
+		RaycastHit hitLazerSL;
+		if (Physics.Raycast(raySL, out hitLazerSL, BotAI.sideRayDistance))
 		{
 			hitR=false;
 		}
-		Ray r9 = new Ray (lazerSR.transform.position, lazerSR.transform.forward);
-		RaycastHit h9;
-		if (Physics.Raycast(r9, out h9, BotAI.sideRayDistance))
+		Ray raySR = new Ray (lazerSR.transform.position, lazerSR.transform.forward);
+		RaycastHit hitLazerSR;
+		if (Physics.Raycast(raySR, out hitLazerSR, BotAI.sideRayDistance))
 		{
 			hitL=false;
 		}
@@ -295,19 +295,19 @@ public class BotAI6 : MonoBehaviour {
 			hitBL = false;
 			// The rear rays have no layer mask, so any object close behind the car stops the
 			// reverse.
-			Ray r3 = new Ray (lazerBL.transform.position, lazerBL.transform.forward);
-			RaycastHit h3;
-			if (Physics.Raycast(r3, out h3, BotAI.rayDistance)){
+			Ray rayBL = new Ray (lazerBL.transform.position, lazerBL.transform.forward);
+			RaycastHit hitLazerBL;
+			if (Physics.Raycast(rayBL, out hitLazerBL, BotAI.rayDistance)){
 				hitBL = true;
-				distanceBL = h3.distance;
+				distanceBL = hitLazerBL.distance;
 			}
 		
 			hitBR = false;
-			Ray r10 = new Ray (lazerBR.transform.position, lazerBR.transform.forward);
-			RaycastHit h10;
-			if (Physics.Raycast(r10, out h10, BotAI.rayDistance)){
+			Ray rayBR = new Ray (lazerBR.transform.position, lazerBR.transform.forward);
+			RaycastHit hitLazerBR;
+			if (Physics.Raycast(rayBR, out hitLazerBR, BotAI.rayDistance)){
 				hitBR = true;
-				distanceBR = h10.distance;
+				distanceBR = hitLazerBR.distance;
 			}
 			
 			if(hitBL && distanceBL < BotAI.stopReverseBackDistance)
