@@ -123,19 +123,19 @@ public class BotAI3 : MonoBehaviour {
 
 		
 		Ray rayML = new Ray (lazerML.transform.position, lazerML.transform.forward);
-		RaycastHit hitML;
+		RaycastHit hitLazerML;
 		outL = false;
-		if (Physics.Raycast (rayML, out hitML, BotAI.rayDistance, fence)) {
-			if(hitML.transform.tag == "FenceInside"){
+		if (Physics.Raycast (rayML, out hitLazerML, BotAI.rayDistance, fence)) {
+			if(hitLazerML.transform.tag == "FenceInside"){
 				outL = true;
 			}
 		}
 
 		Ray rayMR = new Ray (lazerMR.transform.position, lazerMR.transform.forward);
-		RaycastHit hitMR;
+		RaycastHit hitLazerMR;
 		outR = false;
-		if (Physics.Raycast (rayMR, out hitMR, BotAI.rayDistance, fence)) {
-			if(hitMR.transform.tag == "FenceOutside"){
+		if (Physics.Raycast (rayMR, out hitLazerMR, BotAI.rayDistance, fence)) {
+			if(hitLazerMR.transform.tag == "FenceOutside"){
 				outR = true;
 			}
 		}
@@ -143,50 +143,50 @@ public class BotAI3 : MonoBehaviour {
 
 
 		Ray rayL = new Ray(lazerL.transform.position, lazerL.transform.forward);
-		RaycastHit hitL;
+		RaycastHit hitLazerL;
 		this.hitL = false;
 		this.distanceL = BotAI.rayDistance;
-		if (Physics.Raycast (rayL, out hitL, BotAI.rayDistance, fence)) {
+		if (Physics.Raycast (rayL, out hitLazerL, BotAI.rayDistance, fence)) {
 			this.hitL = true;
-			this.distanceL = hitL.distance;
+			this.distanceL = hitLazerL.distance;
 		}
 
 		Ray rayR = new Ray(lazerR.transform.position, lazerR.transform.forward);
-		RaycastHit hitR;
+		RaycastHit hitLazerR;
 		this.hitR = false;
 		this.distanceR = BotAI.rayDistance;
-		if (Physics.Raycast (rayR, out hitR, BotAI.rayDistance, fence)) {
+		if (Physics.Raycast (rayR, out hitLazerR, BotAI.rayDistance, fence)) {
 			this.hitR = true;
-			this.distanceR = hitR.distance;
+			this.distanceR = hitLazerR.distance;
 		}
 
 		Ray rayLB = new Ray(lazerLB.transform.position, lazerLB.transform.forward);
-		RaycastHit hitLB;
+		RaycastHit hitLazerLB;
 		// Car hits replace the fence reading for that side, scaled by kDistance, so a car weighs
 		// differently from a fence at the same range.
-		if (Physics.Raycast (rayLB, out hitLB, BotAI.carRayDistance, car)) {
+		if (Physics.Raycast (rayLB, out hitLazerLB, BotAI.carRayDistance, car)) {
 			this.hitL = true;
-			this.distanceL = hitLB.distance * BotAI.kDistance;
+			this.distanceL = hitLazerLB.distance * BotAI.kDistance;
 		}
 
 		Ray rayRB = new Ray(lazerRB.transform.position, lazerRB.transform.forward);
-		RaycastHit hitRB;
-		if (Physics.Raycast (rayRB, out hitRB, BotAI.carRayDistance, car)) {
+		RaycastHit hitLazerRB;
+		if (Physics.Raycast (rayRB, out hitLazerRB, BotAI.carRayDistance, car)) {
 			this.hitR = true;
-			this.distanceR = hitRB.distance * BotAI.kDistance;
+			this.distanceR = hitLazerRB.distance * BotAI.kDistance;
 		}
 
 		Ray raySL = new Ray(lazerSL.transform.position, lazerSL.transform.forward);
-		RaycastHit hitSL;
+		RaycastHit hitLazerSL;
 		// The side rays have no layer mask, so any collider counts. Something found on the left
 		// clears the right-hand hit, which would otherwise steer to -1, toward that side.
-		if (Physics.Raycast (raySL, out hitSL, BotAI.sideRayDistance)) {
+		if (Physics.Raycast (raySL, out hitLazerSL, BotAI.sideRayDistance)) {
 			this.hitR = false;
 		}
 
 		Ray raySR = new Ray(lazerSR.transform.position, lazerSR.transform.forward);
-		RaycastHit hitSR;
-		if (Physics.Raycast (raySR, out hitSR, BotAI.sideRayDistance)) {
+		RaycastHit hitLazerSR;
+		if (Physics.Raycast (raySR, out hitLazerSR, BotAI.sideRayDistance)) {
 			this.hitL = false;
 		}
 
@@ -259,18 +259,18 @@ public class BotAI3 : MonoBehaviour {
 
 			this.hitBL = false;
 			Ray rayBL = new Ray(lazerBL.transform.position, lazerBL.transform.forward);
-			RaycastHit hitBL;
-			if (Physics.Raycast (rayBL, out hitBL, BotAI.rayDistance)) {
+			RaycastHit hitLazerBL;
+			if (Physics.Raycast (rayBL, out hitLazerBL, BotAI.rayDistance)) {
 				this.hitBL = true;
-				this.distanceBL = hitBL.distance;
+				this.distanceBL = hitLazerBL.distance;
 			}
 			
 			this.hitBR = false;
 			Ray rayBR = new Ray(lazerBR.transform.position, lazerBR.transform.forward);
-			RaycastHit hitBR;
-			if (Physics.Raycast (rayBR, out hitBR, BotAI.rayDistance)) {
+			RaycastHit hitLazerBR;
+			if (Physics.Raycast (rayBR, out hitLazerBR, BotAI.rayDistance)) {
 				this.hitBR = true;
-				this.distanceBR = hitBR.distance;
+				this.distanceBR = hitLazerBR.distance;
 			}
 			
 			// Stop backing up when something is close behind.
